@@ -100,6 +100,7 @@ namespace SmsWin
                 message.To.Add(toAddress);
                 message.IsBodyHtml = true;
                 message.Subject = model.Subject;
+                message.Body = model.EmailBody;
                 try
                 {
                     // Send failures are swallowed, so callers only ever see true or false, never

@@ -698,6 +698,7 @@ namespace SmsWin
                 Properties.Settings.Default["sms_web_number"] = res.SmsNumber.Trim();
                 Properties.Settings.Default["company_name"] = res.CompanyName.Trim();
                 Properties.Settings.Default["shobe_name"] = res.ShobeName.Trim();
+                Properties.Settings.Default.Save();
 
                 startSmsTimer();
             }
@@ -966,7 +967,7 @@ namespace SmsWin
                         var sms = new Tbl_SendRecieveSMS
                         {
                             SMSID = Convert.ToInt64(received[i * 7 + 2]),
-                            SMS_MobileNumber = normalizeMobileNumber(received[i * 7]),
+                            SMS_MobileNumber = Utils.normalizeMobileNumber(received[i * 7]),
                             SMS_Text = received[i * 7 + 1]
                         };
 
@@ -1420,28 +1421,6 @@ namespace SmsWin
             errorPrintLabel.Visible = false;
             errorPrintBtn.Visible = false;
             connectSignalR();
-        }
-
-        private string normalizeMobileNumber(string mobile)
-        {
-            if (mobile.StartsWith("0098"))
-            {
-                mobile = "0" + mobile.Substring(4);
-            }
-            else if (mobile.StartsWith("+98"))
-            {
-                mobile = "0" + mobile.Substring(3);
-            }
-            else if (mobile.StartsWith("98"))
-            {
-                mobile = "0" + mobile.Substring(2);
-            }
-            else if (mobile.StartsWith("9"))
-            {
-                mobile = "0" + mobile;
-            }
-
-            return mobile;
         }
 
         private async void admin_reset_btn_Click(object sender, EventArgs e)
