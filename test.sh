@@ -3,7 +3,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-make -C stubs/technocaller
 dotnet build SmsWin.sln
 if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test SmsWin.sln --no-build

@@ -24,10 +24,6 @@ using SSP1126.PcPos.Enums;
 using SSP1126.PcPos.Infrastructure;
 using DevExpress.XtraReports.UI;
 using DevExpress.DataAccess.Json;
-using DevExpress.XtraPrinting;
-using DevExpress.DataAccess.Native.Json;
-using DevExpress.XtraBars.Docking2010.Views;
-using DevExpress.Printing;
 
 namespace SmsWin
 {

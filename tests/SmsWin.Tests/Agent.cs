@@ -1,0 +1,93 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SmsWin.Tests
+{
+    /// <summary>
+    /// Runs the real Main form on one UI thread, as the program does, and reads its controls.
+    /// </summary>
+    public static class Agent
+    {
+        public static readonly string Root = FindRoot();
+        static Control ui;
+
+        static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "SmsWin.sln")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+
+        public static T OnUi<T>(Func<T> f)
+        {
+            lock (Root)
+            {
+                if (ui == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    var t = new Thread(() => { ui = new Control(); ui.CreateControl(); ready.Set(); Application.Run(); });
+                    t.SetApartmentState(ApartmentState.STA);
+                    t.IsBackground = true;
+                    t.Start();
+                    ready.WaitOne();
+                }
+            }
+            return (T)ui.Invoke(f);
+        }
+
+        public static void OnUi(Action a) => OnUi<object>(() => { a(); return null; });
+
+        public static ApplicationSettingsBase Settings =>
+            (ApplicationSettingsBase)typeof(Main).Assembly.GetType("SmsWin.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        /// <summary>Writes config.txt, resets the settings to the given ones and shows a new Main.</summary>
+        public static Main Start(string serverUrl = "http://127.0.0.1:5000", params (string name, object value)[] settings)
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), serverUrl + "\n");
+            Settings.Reset();
+            foreach (var (name, value) in settings)
+                Settings[name] = value;
+            Settings.Save();
+            return OnUi(() => { var form = new Main(); form.Show(); return form; });
+        }
+
+        public static T Get<T>(Main form, string name) where T : Control =>
+            OnUi(() => (T)form.Controls.Find(name, true)[0]);
+
+        public static string Text(Main form, string name) => OnUi(() => Get<Control>(form, name).Text);
+
+        /// <summary>Brings the control's tab to the front, then tells whether the control shows.</summary>
+        public static bool Visible(Main form, string name) => OnUi(() =>
+        {
+            var control = Get<Control>(form, name);
+            for (var c = control; c != null; c = c.Parent)
+                if (c is TabPage page)
+                    ((TabControl)page.Parent).SelectedTab = page;
+            return control.Visible;
+        });
+
+        public static void Click(Main form, string name) => OnUi(() => Get<Button>(form, name).PerformClick());
+
+        public static void Dispose(Main form) => OnUi(() => form.Dispose());
+
+        public static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+
+        public static bool WaitFor(Func<bool> condition, int ms = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (condition())
+                    return true;
+                Thread.Sleep(200);
+            }
+            return condition();
+        }
+    }
+}

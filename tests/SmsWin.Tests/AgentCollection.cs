@@ -1,0 +1,9 @@
+using Xunit;
+
+namespace SmsWin.Tests
+{
+    [CollectionDefinition("agent")]
+    public class AgentCollection
+    {
+    }
+}
