@@ -1026,8 +1026,8 @@ namespace POS_PC_v3
                 rsult.PcID = PcID;
                 rsult.TransactionDate = TransactionDate;
                 rsult.TransactionTime = TransactionTime;
-                // In this overload the PAN is the first part, then "***", then the last part. The
-                // three-argument overload joins them in the opposite order.
+                // The PAN is the first part, then "***", then the last part, as in the
+                // three-argument overload.
                 rsult.PAN = _pan + "***" + LastPAN;
                 rsult.RequestId = RequestID;
                 // Amount is parsed only when a nonzero trace number arrived. If the trace number
@@ -1678,9 +1678,9 @@ namespace POS_PC_v3
                 rsult.PcID = PcID;
                 rsult.TransactionDate = TransactionDate;
                 rsult.TransactionTime = TransactionTime;
-                // The PAN is joined here as the last part, "***", then the first part, which is
-                // the reverse of the other overload.
-                rsult.PAN = LastPAN + "***" + _pan;
+                // The PAN is the first part, then "***", then the last part, as in the other
+                // overload.
+                rsult.PAN = _pan + "***" + LastPAN;
                 rsult.RequestId = RequestID;
                 if (HashCard != "")
                 {
@@ -2132,17 +2132,22 @@ namespace POS_PC_v3
                                 else
                                 {
                                     temp = "e";
-                                    foreach (var elCN in NotConectionChars)
+                                    if (backPersianIndex != -1)
                                     {
-                                        if (elCN == ln[backPersianIndex] || ln[backPersianIndex] == ' ')
+                                        foreach (var elCN in NotConectionChars)
                                         {
-                                            temp = "nce";
+                                            if (elCN == ln[backPersianIndex] || ln[backPersianIndex] == ' ')
+                                            {
+                                                temp = "nce";
+                                            }
+                                        }
+                                        if (ln[line_temp] == 'ا' && ln[backPersianIndex] == 'ل')
+                                        {
+                                            temp = "";
                                         }
                                     }
-                                    if (ln[line_temp] == 'ا' && ln[backPersianIndex] == 'ل')
-                                    {
-                                        temp = "";
-                                    }
+                                    else
+                                        temp = "nce";
                                 }
                             }
                             else
@@ -4124,7 +4129,7 @@ namespace POS_PC_v3
                 if ((trans.ProcessCode == "01") || (trans.ProcessCode == "18") || (trans.ProcessCode == "21")
                     || (trans.ProcessCode == "02") || (trans.ProcessCode == "05") || (trans.ProcessCode == "04")
                     || (trans.ProcessCode == "11") || (trans.ProcessCode == "12") || (trans.ProcessCode == "13")
-                    || (trans.ProcessCode == "24") || (trans.ProcessCode == "25"))
+                    || (trans.ProcessCode == "24"))
                 {
                     tempT = null;
                     tempT = System.Text.Encoding.ASCII.GetBytes(trans.Amount);
@@ -6284,7 +6289,7 @@ namespace POS_PC_v3
                         ReciveData[i] = RData[i];
                     }
                     // The TCP reply is parsed with the two-argument overload. That overload does
-                    // not read tags 0xC9, 0xD0 or 0xD1 and joins the PAN first part first.
+                    // not read tags 0xC9, 0xD0 or 0xD1.
                     result = ExtractReceiveBytes(ReciveData, trans.ProcessCode);
                 }
                 catch (Exception)
