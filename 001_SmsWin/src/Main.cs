@@ -1170,7 +1170,7 @@ namespace SmsWin
             string res = await SentAsync(SERVICE_URL + "/api/sms/sent", param);
             if (res != "OK")
             {
-                Properties.Settings.Default["sent"] = JsonConvert.SerializeObject(param);
+                Properties.Settings.Default["sent"] = param;
                 Properties.Settings.Default.Save();
                 showRequestError(!is_numeric(res));
             }
