@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -46,9 +47,9 @@ namespace SmsWin.Tests
             (ApplicationSettingsBase)typeof(Main).Assembly.GetType("SmsWin.Properties.Settings").GetProperty("Default").GetValue(null);
 
         /// <summary>Writes config.txt, resets the settings to the given ones and shows a new Main.</summary>
-        public static Main Start(string serverUrl = "http://127.0.0.1:5000", params (string name, object value)[] settings)
+        public static Main Start(string serverUrl = null, params (string name, object value)[] settings)
         {
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), serverUrl + "\n");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), (serverUrl ?? StandIns.Url) + "\n");
             Settings.Reset();
             foreach (var (name, value) in settings)
                 Settings[name] = value;
@@ -56,24 +57,34 @@ namespace SmsWin.Tests
             return OnUi(() => { var form = new Main(); form.Show(); return form; });
         }
 
-        public static T Get<T>(Main form, string name) where T : Control =>
-            OnUi(() => (T)form.Controls.Find(name, true)[0]);
+        /// <summary>Finds a control by name and brings its tab to the front, as a user would.</summary>
+        public static T Get<T>(Main form, string name) where T : Control => OnUi(() =>
+        {
+            var control = (T)form.Controls.Find(name, true)[0];
+            for (Control c = control; c != null; c = c.Parent)
+                if (c is TabPage page)
+                    ((TabControl)page.Parent).SelectedTab = page;
+            return control;
+        });
 
         public static string Text(Main form, string name) => OnUi(() => Get<Control>(form, name).Text);
 
-        /// <summary>Brings the control's tab to the front, then tells whether the control shows.</summary>
-        public static bool Visible(Main form, string name) => OnUi(() =>
-        {
-            var control = Get<Control>(form, name);
-            for (var c = control; c != null; c = c.Parent)
-                if (c is TabPage page)
-                    ((TabControl)page.Parent).SelectedTab = page;
-            return control.Visible;
-        });
+        public static bool Visible(Main form, string name) => OnUi(() => Get<Control>(form, name).Visible);
 
         public static void Click(Main form, string name) => OnUi(() => Get<Button>(form, name).PerformClick());
 
         public static void Dispose(Main form) => OnUi(() => form.Dispose());
+
+        /// <summary>Clicks a button that shows a message box, and closes the box; returns its text.</summary>
+        public static string ClickForMessage(Main form, string name)
+        {
+            ui.BeginInvoke(new Action(() => Get<Button>(form, name).PerformClick()));
+            Form box = null;
+            WaitFor(() => (box = OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox")))) != null);
+            var text = OnUi(() => box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+            OnUi(() => box.Close());
+            return (string)text;
+        }
 
         public static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);

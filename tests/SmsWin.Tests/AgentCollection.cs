@@ -1,9 +1,0 @@
-using Xunit;
-
-namespace SmsWin.Tests
-{
-    [CollectionDefinition("agent")]
-    public class AgentCollection
-    {
-    }
-}
