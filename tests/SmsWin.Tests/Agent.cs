@@ -46,14 +46,20 @@ namespace SmsWin.Tests
         public static ApplicationSettingsBase Settings =>
             (ApplicationSettingsBase)typeof(Main).Assembly.GetType("SmsWin.Properties.Settings").GetProperty("Default").GetValue(null);
 
-        /// <summary>Writes config.txt, resets the settings to the given ones and shows a new Main.</summary>
+        /// <summary>Resets the settings to the given ones, then starts the agent.</summary>
         public static Main Start(string serverUrl = null, params (string name, object value)[] settings)
         {
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), (serverUrl ?? StandIns.Url) + "\n");
             Settings.Reset();
             foreach (var (name, value) in settings)
                 Settings[name] = value;
             Settings.Save();
+            return Restart(serverUrl);
+        }
+
+        /// <summary>Writes config.txt and shows a new Main on the saved settings.</summary>
+        public static Main Restart(string serverUrl = null)
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), (serverUrl ?? StandIns.Url) + "\n");
             return OnUi(() => { var form = new Main(); form.Show(); return form; });
         }
 

@@ -25,7 +25,7 @@ namespace SmsWin.Tests
     {
         public static readonly int Port = FreePort(), PosPort = FreePort(), PnaPort = FreePort();
         public static string Url => "http://127.0.0.1:" + Port;
-        static readonly HttpClient http = new HttpClient();
+        static readonly HttpClient http = new HttpClient { DefaultRequestHeaders = { ConnectionClose = true } };
         Process s1, s3;
 
         public StandIns()
