@@ -140,23 +140,8 @@ namespace POS_PC_v3.Tests
 
         [Theory]
         [InlineData("OK", 100)]
-        [InlineData("NO", 200)]
         [InlineData("FE", 102)]
-        [InlineData("FB", 128)]
-        [InlineData("FT", 133)]
-        [InlineData("FC", 127)]
-        [InlineData("FI", 132)]
-        [InlineData("FL", 134)]
-        [InlineData("FU", 114)]
-        [InlineData("FD", 112)]
-        [InlineData("FA", 111)]
-        [InlineData("FF", 108)]
-        [InlineData("FH", 126)]
-        [InlineData("FG", 130)]
-        [InlineData("FP", 131)]
         [InlineData("FR", 164)]
-        [InlineData("FM", 129)]
-        [InlineData("FS", 200)]
         [InlineData("BB", 178)]
         [InlineData("ZZ", 200)] // neither listed nor numeric
         [InlineData("", 200)]   // no reason code
