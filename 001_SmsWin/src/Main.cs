@@ -516,6 +516,10 @@ namespace SmsWin
             {
                 this.Invoke(new MethodInvoker(delegate { error_panel_label.Text += text + "\n"; }));
             }
+            else
+            {
+                error_panel_label.Text += text + "\n";
+            }
         }
 
         private void myForm_FormClosing(object sender, FormClosingEventArgs e)

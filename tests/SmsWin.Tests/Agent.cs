@@ -18,6 +18,11 @@ namespace SmsWin.Tests
 
         static string FindRoot()
         {
+            // Main.cs appends "Rep/" to the base directory, which ends with a separator when the program runs;
+            // in xunit's AppDomain under Mono it does not, so add it.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(AppDomain.CurrentDomain);
+            if (setup != null && !setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "SmsWin.sln")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
@@ -50,6 +55,7 @@ namespace SmsWin.Tests
         public static Main Start(string serverUrl = null, params (string name, object value)[] settings)
         {
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), (serverUrl ?? StandIns.Url) + "\n");
+            _ = Settings["token"]; // Mono's Reset keeps the saved values until they have been read once
             Settings.Reset();
             foreach (var (name, value) in settings)
                 Settings[name] = value;
@@ -73,7 +79,20 @@ namespace SmsWin.Tests
 
         public static void Click(Main form, string name) => OnUi(() => Get<Button>(form, name).PerformClick());
 
-        public static void Dispose(Main form) => OnUi(() => form.Dispose());
+        /// <summary>Closes the form's print link and stops its timers, so it takes no more commands, then disposes it.</summary>
+        public static void Dispose(Main form)
+        {
+            form.Connection?.Stop();
+            OnUi(() => { Call(form, "stopAllBtn_Click", null, EventArgs.Empty); form.Dispose(); });
+        }
+
+        /// <summary>Saves the print token on the PRINT tab, as a user would; true once S1 has the link's pcconnect.</summary>
+        public static bool Link(Main form, bool useFilePrinter = false)
+        {
+            OnUi(() => { Get<TextBox>(form, "print_token").Text = "print-token"; Get<CheckBox>(form, "cbUseFilePrinter").Checked = useFilePrinter; });
+            Click(form, "save_print");
+            return WaitFor(() => StandIns.Records("pcconnect").Any(r => (string)r["connectionId"] == form.Connection?.ConnectionId));
+        }
 
         /// <summary>Clicks a button that shows a message box, and closes the box; returns its text.</summary>
         public static string ClickForMessage(Main form, string name)
