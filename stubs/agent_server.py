@@ -63,6 +63,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_response(code)
         self.send_header("Content-Type", "text/plain; charset=utf-8" if isinstance(body, str) else "application/json")
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")  # said, not only done: Mono's client may reuse a silent HTTP/1.0 close
         self.end_headers()
         self.wfile.write(data)
 

@@ -92,6 +92,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_response(code)
         self.send_header("Content-Type", "text/xml; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")  # as in agent_server.py
         self.end_headers()
         self.wfile.write(data)
 

@@ -1420,7 +1420,7 @@ namespace SmsWin
             print_token_panel.Visible = false;
             errorPrintLabel.Visible = false;
             errorPrintBtn.Visible = false;
-            connectSignalR();
+            SignalRTimerEventProcessor(sender, e);
         }
 
         private async void admin_reset_btn_Click(object sender, EventArgs e)
@@ -2448,6 +2448,7 @@ namespace SmsWin
             this.errorPrintBtn.Text = "اجرای مجدد PRINT";
             this.errorPrintBtn.UseVisualStyleBackColor = false;
             this.errorPrintBtn.Visible = false;
+            this.errorPrintBtn.Click += new System.EventHandler(this.SignalRTimerEventProcessor);
             // 
             // errorPrintLabel
             // 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,7 +33,28 @@ namespace SmsWin.Tests
             StandIns.Control("push", new { Type = "PRINT", PrintType = type, Name = name, CompID = comp, ShobeID = shobe, UserID = user, ID = 1 });
 
         [Fact]
-        public void PrintLinkRetriesUntilTheServerIsUpAndReconnectsWhenDropped()
+        public void PrintLinkAfterAFailedOneStaysTheOnlyLinkAndReconnectsWhenDropped()
+        {
+            var form = Agent.Start(null, ("token", "sms-token"), ("print_token", "wrong-token"));
+            try
+            {
+                Assert.True(Agent.WaitFor(() => Agent.Visible(form, "errorPrintBtn")));
+                Agent.OnUi(() => Agent.Get<TextBox>(form, "admin_password").Text = "admin");
+                Assert.Equal("تنظیمات فعال شد.", Agent.ClickForMessage(form, "admin_reset_btn"));
+                int before = StandIns.Records("pcconnect").Count;
+                Assert.True(Agent.Link(form));
+                Thread.Sleep(35000); // past the retry interval that the failed link armed
+                Assert.Equal(new[] { form.Connection.ConnectionId }, StandIns.Records("connections").Select(c => (string)c));
+                Assert.Equal(before + 1, StandIns.Records("pcconnect").Count);
+                StandIns.Control("drop");
+                Assert.True(Agent.WaitFor(() => StandIns.Records("pcconnect").Count == before + 2, 40000));
+                Assert.Equal(form.Connection.ConnectionId, (string)StandIns.Records("pcconnect")[before + 1]["connectionId"]);
+            }
+            finally { Agent.Dispose(form); }
+        }
+
+        [Fact]
+        public void PrintRetryButtonLinksAtOnceWhenTheServerIsBack()
         {
             standIns.StopServer();
             var form = Agent.Start();
@@ -40,13 +62,11 @@ namespace SmsWin.Tests
             {
                 Agent.OnUi(() => Agent.Get<TextBox>(form, "print_token").Text = "print-token");
                 Agent.Click(form, "save_print");
-                var shown = Agent.WaitFor(() => Agent.Visible(form, "errorPrintLabel"));
+                var shown = Agent.WaitFor(() => Agent.Visible(form, "errorPrintBtn"));
                 standIns.StartServer();
                 Assert.True(shown);
-                Assert.True(Agent.WaitFor(() => StandIns.Records("pcconnect").Count == 1, 40000));
-                StandIns.Control("drop");
-                Assert.True(Agent.WaitFor(() => StandIns.Records("pcconnect").Count == 2, 40000));
-                Assert.Equal(form.Connection.ConnectionId, (string)StandIns.Records("pcconnect")[1]["connectionId"]);
+                Agent.Click(form, "errorPrintBtn");
+                Assert.True(Agent.WaitFor(() => StandIns.Records("pcconnect").Any(r => (string)r["connectionId"] == form.Connection?.ConnectionId), 5000));
             }
             finally { Agent.Dispose(form); }
         }
