@@ -80,16 +80,16 @@ namespace SmsWin
 
             try
             {
-                SmtpClient client = new SmtpClient();
+                using SmtpClient client = new SmtpClient();
                 NetworkCredential SMTPUserInfo = new NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
-                MailMessage message = new MailMessage();
+                using MailMessage message = new MailMessage();
                 MailAddress fromAddress = new MailAddress("info@sender.example");
                 // An empty or malformed Email makes this constructor throw; the outer catch turns
                 // that into false.
                 MailAddress toAddress = new MailAddress(model.Email);
                 client.Host = "mailhost.example";
                 client.Port = 110;
-                client.EnableSsl = false;
+                client.EnableSsl = true;
                 client.UseDefaultCredentials = false;
                 client.Credentials = SMTPUserInfo;
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;

@@ -1,5 +1,12 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
-using netDumbster.smtp;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace SmsWin.Tests
@@ -10,20 +17,39 @@ namespace SmsWin.Tests
             new EmailSmsViewModel { Mobile = mobile, Email = email, Subject = subject, EmailBody = body };
 
         [Fact]
-        public void SendEmailDeliversSubjectAndBodyThroughSmtp()
+        public void SendEmailDeliversSubjectAndBodyThroughSmtpOverTls()
         {
-            // S7: netDumbster on port 110; mailhost.example points at 127.0.0.1 in /etc/hosts.
-            using (var smtp = SimpleSmtpServer.Start(110))
+            // S7 (stubs/smtp) on port 110, which takes mail only after STARTTLS and AUTH;
+            // mailhost.example points at 127.0.0.1 in /etc/hosts.
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "s7-" + Guid.NewGuid().ToString("N"))).FullName;
+            var s7 = Process.Start(new ProcessStartInfo("dotnet", $"stubs/smtp/bin/Debug/net10.0/SmtpStandIn.dll --port 110 --out {dir}/mail.jsonl --cert {dir}/mailhost.cer")
+            { WorkingDirectory = Agent.Root, UseShellExecute = false, EnvironmentVariables = { ["OPENSSL_CONF"] = "stubs/smtp/openssl.cnf" } });
+            try
             {
+                for (int i = 0; ; i++)
+                {
+                    try { new TcpClient("127.0.0.1", 110).Close(); break; }
+                    catch (SocketException) when (i < 100) { Thread.Sleep(100); }
+                }
+                var trusted = new X509Certificate2(Path.Combine(dir, "mailhost.cer")).GetCertHashString();
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == trusted;
+
                 Assert.True(EmailSms.SendEmail(Mail("Invoice 7", "<b>Ready</b>")));
                 Assert.True(EmailSms.SendEmail(Mail("Invoice 8", "<i>Paid</i>")));
                 Assert.False(EmailSms.SendEmail(Mail("x", "y", mobile: "12345")));
                 Assert.False(EmailSms.SendEmail(Mail("x", "y", email: "")));
 
-                var mails = smtp.ReceivedEmail.OrderBy(m => m.Headers["Subject"]).ToArray();
-                Assert.Equal(new[] { "Invoice 7", "Invoice 8" }, mails.Select(m => m.Headers["Subject"]));
-                Assert.Equal(new[] { "<b>Ready</b>", "<i>Paid</i>" }, mails.Select(m => m.MessageParts[0].BodyData.Trim()));
-                Assert.Equal("customer@example.com", mails[1].ToAddresses[0].Address);
+                var mails = File.ReadAllLines(Path.Combine(dir, "mail.jsonl")).Select(JObject.Parse).OrderBy(m => (string)m["subject"]).ToArray();
+                Assert.Equal(new[] { "Invoice 7", "Invoice 8" }, mails.Select(m => (string)m["subject"]));
+                Assert.Equal(new[] { "<b>Ready</b>", "<i>Paid</i>" }, mails.Select(m => ((string)m["body"]).Trim()));
+                Assert.Equal("customer@example.com", (string)mails[1]["to"]);
+                Assert.All(mails, m => Assert.Equal((true, "SMTP_USERNAME"), ((bool)m["secure"], (string)m["user"])));
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = null;
+                s7.Kill();
+                s7.WaitForExit();
             }
         }
 
