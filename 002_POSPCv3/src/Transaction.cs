@@ -2019,7 +2019,18 @@ namespace POS_PC_v3
                                     }
                                 }
                             }
-                            catch (Exception) {/*hast e charSpcifc akharin char e line*/ }
+                            catch (Exception)
+                            {
+                                /*hast e charSpcifc akharin char e line*/
+                                // Only spaces follow it, so it is placed as before a character that is not Persian.
+                                if (CharSpec == @"\x0D" || CharSpec == @"\x0A")
+                                    tempMsg2 = CharSpec + tempMsg2; //next line
+                                else
+                                {
+                                    HaveInPersian = true;
+                                    tempMsg2 += CharSpec;
+                                }
+                            }
                         }
                         else
                         {
@@ -2053,7 +2064,13 @@ namespace POS_PC_v3
                                     Console.WriteLine("en #######!");
                                 }
                             }
-                            catch (Exception) {/*hast e charSpcifc akharin char e line*/ }
+                            catch (Exception)
+                            {
+                                /*hast e charSpcifc akharin char e line*/
+                                // Only spaces follow it, so it is placed as before a character that is not Persian.
+                                HaveInPersian = true;
+                                tempMsg2 += CharSpec;
+                            }
                         }
                     }
                     else //persian line
@@ -2787,8 +2804,8 @@ namespace POS_PC_v3
                 // computes the same value before building the frame. The amount is the PayID
                 // without its last 8 digits when BillID has 18 digits, and without its last 5
                 // digits otherwise. For example, PayID "1234500123" with a 13-digit BillID gives
-                // "12345", then "12345000". A PayID shorter than the digits removed makes
-                // Substring throw to the caller.
+                // "12345", then "12345000". Bill_Payment_Service has already answered 116 for a
+                // PayID shorter than the digits removed.
                 if (trans.BillID.Length == 18)
                     trans.Amount = trans.PayID.Substring(0, trans.PayID.Length - 8);
                 else
@@ -3302,7 +3319,7 @@ namespace POS_PC_v3
 
         /// <summary>
         /// Same frame layout as RunTransaction, without barcode tags and with a 1024-byte buffer.
-        /// The CheckTransInfo result is not checked before building. Over TCP it sends on the
+        /// A failed CheckTransInfo is returned before building. Over TCP it sends on the
         /// client already started and does not call StartClient.
         /// </summary>
         private Result RunDebitTransaction(Connection connect, TransInfo trans)
@@ -3330,6 +3347,7 @@ namespace POS_PC_v3
             // CheckTransInfo زير تابع تست اوليه اطلاعات
             Result result = new Result();
             result = CheckTransInfo(trans);
+            if (result.ReturnCode != 100) return result;
 
             try
             {
@@ -6484,7 +6502,7 @@ namespace POS_PC_v3
         public Result ID_Request(string PcID, string ReqIDuestMsgFa, string ReqIDuestMsgEn)
         {
             // An empty PcID is sent as "1".
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6503,7 +6521,7 @@ namespace POS_PC_v3
 
         public Result Inquery_Service(string RequestID, string PcID, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6522,7 +6540,7 @@ namespace POS_PC_v3
 
         public Result Last_Inquery_Service(string PcID, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6539,7 +6557,7 @@ namespace POS_PC_v3
 
         public Result Get_Card_Service(string ProcessCode, string PcID, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6555,7 +6573,7 @@ namespace POS_PC_v3
 
         public Result Get_Card_Debits_Goods_And_Service(string RequestID, string PcID, string Amount, string PayerID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6573,7 +6591,7 @@ namespace POS_PC_v3
 
         public Result Debits_Goods_And_Service(string RequestID, string PcID, string Amount, string PayerID, string MerchantMsg, string MerchantadditionalData, bool Settle = true)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6602,7 +6620,7 @@ namespace POS_PC_v3
         public Result Debits_Goods_And_Service(string RequestID, string PcID, string Amount, string PayerID, string MerchantMsg,
                                                string MerchantadditionalData, string BarcodeNum, string BarcodeType)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6622,7 +6640,7 @@ namespace POS_PC_v3
 
         public Result Etebary_Debits_Goods_And_Service(string RequestID, string PcID, string Amount, string PayerID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6644,7 +6662,7 @@ namespace POS_PC_v3
 
         public Result AppSekeh_Debits_Goods_And_Service(string PcID, string Amount, string RequestID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6663,7 +6681,7 @@ namespace POS_PC_v3
 
         public Result Verify_Service(string PcID, string ReferenceID)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6678,7 +6696,7 @@ namespace POS_PC_v3
 
         public Result Reverse_Service(string PcID, string ReferenceID)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6693,7 +6711,7 @@ namespace POS_PC_v3
 
         public Result EsfahanCitizenCharge(string PcID, string Amount, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6711,7 +6729,7 @@ namespace POS_PC_v3
 
         public Result EsfahanResellerCharge(string PcID, string CardType, string Amount, string PayerID, string AccountID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6736,7 +6754,7 @@ namespace POS_PC_v3
 
         public Result Bill_Payment_Service(string RequestID, string PcID, string BillID, string PayID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6747,7 +6765,12 @@ namespace POS_PC_v3
             transInfo.ProcessCode = "05";
 
             // Builds the amount from PayID by the same rule as CheckTransInfo. This copy is the
-            // one that reaches the frame.
+            // one that reaches the frame. A PayID shorter than the digits removed is a bad pay id.
+            if (transInfo.PayID.Length < (transInfo.BillID.Length == 18 ? 8 : 5))
+            {
+                result.ReturnCode = 116;
+                return result;
+            }
             if (transInfo.BillID.Length == 18)
                 transInfo.Amount = transInfo.PayID.Substring(0, transInfo.PayID.Length - 8);
             else
@@ -6769,7 +6792,7 @@ namespace POS_PC_v3
         //Settle true => Settelment kon
         public Result Payment(string RequestID, string PcID, string Amount, string PayerID, string AccountID, string MerchantadditionalData, bool Settle = true)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6798,7 +6821,7 @@ namespace POS_PC_v3
 
         public Result Payment(string RequestID, string PcID, string Amount, string PayerID, string AccountID, string MerchantadditionalData, string MerchantMsg, bool Settle = true)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6827,7 +6850,7 @@ namespace POS_PC_v3
 
         public Result MultiPayment(string RequestID, string PcID, string TotalAmount, MultiPaymentReqDataSet[] RequestList, byte PrintDetail, string MerchantadditionalData, bool Settle = true)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6856,7 +6879,7 @@ namespace POS_PC_v3
         public Result MultiPayment(string RequestID, string PcID, string TotalAmount, MultiPaymentReqDataSet[] RequestList,
                                    byte PrintDetail, string MerchantadditionalData, string MerchantMsg)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6891,7 +6914,7 @@ namespace POS_PC_v3
 
         public Result EsfahanQR(string PcID, string EsfahanQR, string MerchantMsg)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6909,7 +6932,7 @@ namespace POS_PC_v3
 
         public Result Navosh_Charge_Service(string RequestID, string PcID, string Amount, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6930,7 +6953,7 @@ namespace POS_PC_v3
 
         public Result Navosh_Inventory_Service(string RequestID, string PcID, string MerchantMsg, string MerchantadditionalData)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6949,7 +6972,7 @@ namespace POS_PC_v3
 
         public Result Ghoveh_Ghazai(string PcID, string InqueryCode)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6971,7 +6994,7 @@ namespace POS_PC_v3
         /// </summary>
         public Result Mana(string ProcessCode, string PcID)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
@@ -6986,7 +7009,7 @@ namespace POS_PC_v3
 
         public Result HashCard(string PcID, string WaitTime, string StepTR)
         {
-            if (PcID.Length == 0 || string.IsNullOrEmpty(PcID)) PcID = "1";
+            if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
 
             Result result = new Result();
             TransInfo transInfo = new TransInfo();

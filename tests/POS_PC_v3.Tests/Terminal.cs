@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -18,6 +19,7 @@ namespace POS_PC_v3.Tests
     {
         public readonly int Port = FreePort(), PnaPort = FreePort();
         readonly Process s3;
+        readonly List<string> lines = new List<string>();
 
         public Terminal()
         {
@@ -26,7 +28,7 @@ namespace POS_PC_v3.Tests
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             s3 = Process.Start(new ProcessStartInfo("python3", $"stubs/pos_terminal.py --port {Port} --pna-port {PnaPort}")
             { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
-            s3.OutputDataReceived += (s, e) => { };
+            s3.OutputDataReceived += (s, e) => { lock (lines) lines.Add(e.Data); };
             s3.BeginOutputReadLine();
             for (int i = 0; ; i++)
             {
@@ -46,6 +48,16 @@ namespace POS_PC_v3.Tests
             conn.PC_PORT_Name = "COM1";
             conn.PC_PORT_ReadTimeout = 180000;
             return new Transaction(conn);
+        }
+
+        /// <summary>S3's log line for the first frame that <paramref name="call"/> sends.</summary>
+        public string LineFor(Action call)
+        {
+            int seen;
+            lock (lines) seen = lines.Count;
+            call();
+            SpinWait.SpinUntil(() => { lock (lines) return lines.Count > seen; }, 5000);
+            lock (lines) return lines[seen];
         }
 
         static int FreePort()
