@@ -1532,7 +1532,7 @@ namespace SmsWin
         {
             if (TransactionMediaInitialization(data))
             {
-                return false;
+                return true;
             }
 
             //Language of Pos Terminal
@@ -1844,6 +1844,9 @@ namespace SmsWin
                 try
                 {
                     int bytesRead = soc.Receive(bytes);
+                    // A reply may come in several pieces: read on until it parses or the terminal closes.
+                    for (int n = bytesRead; n > 0 && !Parse(System.Text.Encoding.UTF8.GetString(bytes, 0, bytesRead)).valid; bytesRead += n)
+                        n = soc.Receive(bytes, bytesRead, bytes.Length - bytesRead, SocketFlags.None);
                     Char[] White_spaceChars = new Char[bytesRead];
                     System.Text.Encoding.UTF8.GetDecoder().GetChars(bytes, 0, bytesRead, White_spaceChars, 0);
 
@@ -1885,6 +1888,7 @@ namespace SmsWin
                         port.Open();
                     }
                     byte[] _data = System.Text.Encoding.ASCII.GetBytes(message);
+                    InputData = String.Empty;
                     port.Write(_data, 0, _data.Length);
                 }
                 catch (Exception ex)
@@ -1897,10 +1901,12 @@ namespace SmsWin
         string InputData = String.Empty;
         private void port_DataReceived_1(object sender, SerialDataReceivedEventArgs e)
         {
-            InputData = port.ReadExisting();
-            if (InputData != String.Empty)
+            // A reply may come in several pieces: it is gathered until it parses as a whole.
+            InputData += port.ReadExisting();
+            if (InputData != String.Empty && Parse(InputData).valid)
             {
                 this.BeginInvoke(new SetTextCallback(SetText), new object[] { InputData });
+                InputData = String.Empty;
             }
         }
 

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -37,11 +38,12 @@ namespace SmsWin.Tests
         [Fact]
         public void Pos4PaysThroughPosPcV3() => Assert.True((bool)Pay(4, StandIns.PosPort, 204)["Success"]);
 
-        // A command without Pos takes the PNA path; the reply comes from a listener here.
+        // A command without Pos takes the PNA path; the reply comes from a listener here, in pieces split at '|'.
         [Theory]
         [InlineData(211, "@@PNA@@081234567806000001120000000000010201000200" + "16603799******1234" + "06120000", true)]
         [InlineData(212, "@@ERR@@081234567806000001120000000000010201000200" + "16603799******1234" + "06120000", false)]
         [InlineData(213, "@@PNA@@081234567806000001120000000000010201000200" + "16603799", false)]
+        [InlineData(214, "@@PNA@@08123456780600|0001120000000000010201000200" + "16603799******1234|" + "06120000", true)]
         public void PnaReplyIsParsed(int id, string reply, bool success)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -52,7 +54,11 @@ namespace SmsWin.Tests
                 {
                     var stream = client.GetStream();
                     stream.Read(new byte[1024], 0, 1024);
-                    stream.Write(Encoding.ASCII.GetBytes(reply), 0, reply.Length);
+                    foreach (var piece in reply.Split('|'))
+                    {
+                        stream.Write(Encoding.ASCII.GetBytes(piece), 0, piece.Length);
+                        Thread.Sleep(300);
+                    }
                 }
             });
             try { Assert.Equal(success, (bool)Pay(0, ((IPEndPoint)listener.LocalEndpoint).Port, id)["Success"]); }
