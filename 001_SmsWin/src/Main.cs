@@ -1780,8 +1780,8 @@ namespace SmsWin
             Transaction t = new Transaction(cnn);
             Result r = t.Debits_Goods_And_Service(Terminalid, "1", TransctionAmount, transctionId, SecurePin, password, false);
 
-            posdata.Success = r.ReturnCode == 100;
-            await PosResult(posdata);
+            data.Success = r.ReturnCode == 100;
+            await PosResult(data);
         }
 
         private void btnSendAmountPcStaterNovin_Click(PrintModel data)
