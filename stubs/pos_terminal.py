@@ -11,7 +11,7 @@
   Test controls in the merchant additional data (B9): "rc=XX" answers reason code XX,
   "bad-crc" answers with a wrong CRC, "bad-len" with a wrong length prefix.
   Bytes that are not a frame (Ready_Cancel, Sekeh) are answered with the same bytes.
-  Each frame is logged on standard output, with the merchant message (B6) in hex.
+  Each frame is logged on standard output, with its request id (BA) and merchant message (B6) in hex.
 --pna-port (5003): the PNA text protocol of SmsWin.Main (Pos 2, PosType 2). The request is
   "@@PNA@@", version (2), action (2), cashback (1), amount length (2), amount, then fields that
   are not read. The reply is "@@PNA@@" and two-digit-length fields: terminal id, STAN, RNN,
@@ -91,7 +91,8 @@ def answer(req):
     out += [(0xC0, rc.encode()), (0xC1, bcd("%06d" % (txn["serial"] if txn else state["serial"]))),
             (0xC3, time.strftime("%Y/%m/%d").encode()), (0xC4, time.strftime("%H:%M").encode()),
             (0xC5, bcd(PAN[:6])), (0xC6, bcd(PAN[-4:])), (0xC7, bcd(TERMINAL))]
-    print("frame pc=%s rc=%s balance=%d msg=%s" % (pc, rc, state["balance"], req.get(0xB6, b"").hex()), flush=True)
+    print("frame pc=%s id=%s rc=%s balance=%d msg=%s"
+          % (pc, req.get(0xBA, b"").decode(), rc, state["balance"], req.get(0xB6, b"").hex()), flush=True)
     return out, ctl
 
 

@@ -50,14 +50,12 @@ namespace POS_PC_v3.Tests
             return new Transaction(conn);
         }
 
-        /// <summary>S3's log line for the first frame that <paramref name="call"/> sends.</summary>
-        public string LineFor(Action call)
+        /// <summary>S3's last log line that contains <paramref name="text"/>, waited for up to 5 s.</summary>
+        public string LineWith(string text)
         {
-            int seen;
-            lock (lines) seen = lines.Count;
-            call();
-            SpinWait.SpinUntil(() => { lock (lines) return lines.Count > seen; }, 5000);
-            lock (lines) return lines[seen];
+            string line = null;
+            SpinWait.SpinUntil(() => { lock (lines) return (line = lines.FindLast(l => l != null && l.Contains(text))) != null; }, 5000);
+            return line;
         }
 
         static int FreePort()

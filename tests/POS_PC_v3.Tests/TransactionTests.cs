@@ -32,8 +32,10 @@ namespace POS_PC_v3.Tests
             Assert.Equal(100, T.AppSekeh_Debits_Goods_And_Service("7", "15000", "106", "", "").ReturnCode);
             // The merchant message keeps its last character: letters as ASCII, digits as 0x80 + digit; a settled
             // purchase sends the line with CRLF, both line breaks first.
-            Assert.EndsWith("msg=5072696365208185", s3.LineFor(() => T.Debits_Goods_And_Service("107", "7", "15000", "", "Price 15", "", false)));
-            Assert.EndsWith("msg=0a0d5072696365208185", s3.LineFor(() => T.Debits_Goods_And_Service("108", "7", "15000", "", "Price 15", "")));
+            T.Debits_Goods_And_Service("107", "7", "15000", "", "Price 15", "", false);
+            Assert.EndsWith("msg=5072696365208185", s3.LineWith(" id=107 "));
+            T.Debits_Goods_And_Service("108", "7", "15000", "", "Price 15", "");
+            Assert.EndsWith("msg=0a0d5072696365208185", s3.LineWith(" id=108 "));
         }
 
         [Fact]
