@@ -3,9 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -22,15 +20,10 @@ namespace SmsWin.Tests
             // S7 (stubs/smtp) on port 110, which takes mail only after STARTTLS and AUTH;
             // mailhost.example points at 127.0.0.1 in /etc/hosts.
             var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "s7-" + Guid.NewGuid().ToString("N"))).FullName;
-            var s7 = Process.Start(new ProcessStartInfo("dotnet", $"stubs/smtp/bin/Debug/net10.0/SmtpStandIn.dll --port 110 --out {dir}/mail.jsonl --cert {dir}/mailhost.cer")
-            { WorkingDirectory = Agent.Root, UseShellExecute = false, EnvironmentVariables = { ["OPENSSL_CONF"] = "stubs/smtp/openssl.cnf" } });
+            var s7 = StandIns.Start(new ProcessStartInfo("dotnet", $"stubs/smtp/bin/Debug/net10.0/SmtpStandIn.dll --port 110 --out {dir}/mail.jsonl --cert {dir}/mailhost.cer")
+            { EnvironmentVariables = { ["OPENSSL_CONF"] = "stubs/smtp/openssl.cnf" } }, 110);
             try
             {
-                for (int i = 0; ; i++)
-                {
-                    try { new TcpClient("127.0.0.1", 110).Close(); break; }
-                    catch (SocketException) when (i < 100) { Thread.Sleep(100); }
-                }
                 var trusted = new X509Certificate2(Path.Combine(dir, "mailhost.cer")).GetCertHashString();
                 ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == trusted;
 

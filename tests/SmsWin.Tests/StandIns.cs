@@ -43,9 +43,14 @@ namespace SmsWin.Tests
             s1.WaitForExit();
         }
 
-        static Process Start(string args, int port)
+        static Process Start(string args, int port) => Start(new ProcessStartInfo("python3", args), port);
+
+        /// <summary>Starts a stand-in in the project's root and waits until it takes connections on the port.</summary>
+        public static Process Start(ProcessStartInfo info, int port)
         {
-            var p = Process.Start(new ProcessStartInfo("python3", args) { WorkingDirectory = Agent.Root, UseShellExecute = false });
+            info.WorkingDirectory = Agent.Root;
+            info.UseShellExecute = false;
+            var p = Process.Start(info);
             for (int i = 0; ; i++)
             {
                 try { new TcpClient("127.0.0.1", port).Close(); return p; }
