@@ -13,7 +13,6 @@ namespace POS_PC_v3
     public class Transaction
     {
         POS_PC.SimpleLogger _logger;
-        object value;
         Connection connectInfo = new Connection();
 
         private static readonly char[] Punctuation = "؟?!@#$%^&*(){}|\\<>-_=+.,~‘’“”\"':;،؛«»¸´-".ToCharArray();
@@ -593,9 +592,6 @@ namespace POS_PC_v3
             string RequestID = "";
             string Amount = "";
             string SaleCreadit = "";
-            string Recip = "";
-            string HashCard = "";
-            string HashStatus = "";
 
             Result.return_codes tempResult = Result.return_codes.ERR_POS_PC_OTHER;
 
@@ -607,9 +603,7 @@ namespace POS_PC_v3
             byte _le = 0;
             byte[] _val = null;
             byte[] _valbcd = null;
-            string temp = "";
             UInt16 _ut = 0;
-            UInt16 DiscountAmount = 0;
 
             if (_logger != null)
                 _logger.Info(MethodBase.GetCurrentMethod().Name + " (inRecData) : " + BitConverter.ToString(inRecData) + " ");
@@ -1221,7 +1215,6 @@ namespace POS_PC_v3
             string RequestID = "";
             string Amount = "";
             string SaleCreadit = "";
-            string Recip = "";
             string additionalData = "";
             string HashStatus = "";
             string AdditionalDataValue = "";
@@ -1237,10 +1230,7 @@ namespace POS_PC_v3
             byte _le = 0;
             byte[] _val = null;
             byte[] _valbcd = null;
-            byte[] _valStr = null;
-            string temp = "";
             UInt16 _ut = 0;
-            UInt16 DiscountAmount = 0;
             // This buffer is replaced by an array of the exact body length once the length check
             // has passed.
             byte[] recString = new byte[1024];
@@ -1860,11 +1850,9 @@ namespace POS_PC_v3
             string temp = "", charSpecific;
             string tempMsg2 = "";
             string tempOrderSJCL = "";
-            string tempOrderLJ = "";
-            string tempOrderNextPoint = "";
             string tempOrderPoints = "";
 
-            int i, code, iLineBreak = 0, jLineBreak = 1, pLineBreak = 0;
+            int i, code, pLineBreak = 0;
             bool HaveInPersian = false; int line_temp = 0; int nextPersianIndex = 1, backPersianIndex = -1;
             // Letters in this list do not join to the letter after them. A letter following one of
             // them is given the standalone or word-start shape.
@@ -2894,22 +2882,20 @@ namespace POS_PC_v3
         /// </summary>
         private Result RunGetCardTransaction(Connection connect, TransInfo trans)
         {
-            byte[] tempDataToSend = null;
             byte[] DataToSend = new byte[1024];
             byte[] FullDataToSend = null;
             byte[] tempB = null;
             byte[] tempH = null;
             byte[] tempT = null;
 
-            int i, c, len;
+            int i, c;
             int temp_len = 0;
             int lenCRC = 0;
             string temp = "";
 
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
-            Result result = new Result();
-            result = CheckTransInfo(trans);
+            Result result = CheckTransInfo(trans);
             if (result.ReturnCode != 100)
                 return result;
 
@@ -3335,18 +3321,15 @@ namespace POS_PC_v3
             byte[] FullDataToSend = null;
             byte[] tempT = null;
             byte[] tempH = null;
-            byte[] tempReqIDa = null; //for farsi or other lang
-            byte[] tempReqIDu = null;
 
-            int i, c, len;
+            int i, c;
             int temp_len = 0;
             int lenCRC = 0;
             string temp = "";
 
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
-            Result result = new Result();
-            result = CheckTransInfo(trans);
+            Result result = CheckTransInfo(trans);
             if (result.ReturnCode != 100) return result;
 
             try
@@ -3515,15 +3498,15 @@ namespace POS_PC_v3
                     }
                     tempT = null;
                 }
-                //ReqIDuestMsg
+                //RequestMsg
                 if (trans.ProcessCode == "06")
                 {
                     byte[] tempM1 = null;
-                    byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgFa);
+                    byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgFa);
                     tempM1 = new byte[tempM2.Length];
                     Array.Copy(tempM2, tempM1, tempM2.Length);
                     byte[] tempM3 = null;
-                    byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgEn);
+                    byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgEn);
                     tempM3 = new byte[tempM4.Length];
                     Array.Copy(tempM4, tempM3, tempM4.Length);
                     tempT = null;
@@ -4033,19 +4016,14 @@ namespace POS_PC_v3
             byte[] FullDataToSend = null;
             byte[] tempT = null;
             byte[] tempH = null;
-            byte[] tempReqIDa = null; //for farsi or other lang
-            byte[] tempReqIDu = null;
 
-            int i, c, len;
+            int i, c;
             int temp_len = 0;
             int lenCRC = 0;
             string temp = "";
 
-            Result result = new Result();
-
-            string InputAmount = "";
             //تست اوليه اطلاعات
-            result = CheckTransInfo(trans);
+            Result result = CheckTransInfo(trans);
             if (result.ReturnCode != 100) return result;
 
             string DataFarsiPercha = "";
@@ -4248,15 +4226,15 @@ namespace POS_PC_v3
                     tempT = null;
                 }
 
-                //ReqIDuestMsg
+                //RequestMsg
                 if (trans.ProcessCode == "06")
                 {
                     byte[] tempM1 = null;
-                    byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgFa);
+                    byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgFa);
                     tempM1 = new byte[tempM2.Length];
                     Array.Copy(tempM2, tempM1, tempM2.Length);
                     byte[] tempM3 = null;
-                    byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgEn);
+                    byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgEn);
                     tempM3 = new byte[tempM4.Length];
                     Array.Copy(tempM4, tempM3, tempM4.Length);
                     DataToSend[c] = 0xe2;
@@ -4375,7 +4353,6 @@ namespace POS_PC_v3
                 if (trans.MerchantMsg.Length != 0)
                 {
                     string tempLine = "";
-                    string tempLine2 = "";
                     string tempLine3 = "";
                     // Carriage returns are removed and the lines reversed, so the last line of the
                     // message comes first. Each line ends in CRLF. For example, "ab\r\ncd" becomes
@@ -4792,11 +4769,7 @@ namespace POS_PC_v3
         /// </summary>
         private Result Ready_cancel(Connection connect, string str)
         {
-            byte[] tempDataToSend = null;
-            int i, c;
-            int temp_len = 0;
-            int lenCRC = 0;
-            string temp = "";
+            int i;
             Result result = new Result();
             byte[] strByte;
             try
@@ -4804,7 +4777,7 @@ namespace POS_PC_v3
 
                 strByte = System.Text.Encoding.UTF8.GetBytes(str);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 result.ReturnCode = 179;
                 return result;
@@ -4818,7 +4791,7 @@ namespace POS_PC_v3
                     {
                         synchronousClient.SendClient(strByte);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         synchronousClient.ShutDown();
                         result.ReturnCode = 169; // Error Send Data
@@ -5069,17 +5042,14 @@ namespace POS_PC_v3
             byte[] FullDataToSend = null;
             byte[] tempT = null;
             byte[] tempH = null;
-            byte[] tempReqIDa = null; //for farsi or other lang
-            byte[] tempReqIDu = null;
 
-            int i, c, len;
+            int i, c;
             int temp_len = 0;
             int lenCRC = 0;
             string temp = "";
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
-            Result result = new Result();
-            result = CheckTransInfo(trans);
+            Result result = CheckTransInfo(trans);
             if (result.ReturnCode != 100) return result;
 
             string DataFarsiPercha = "";
@@ -5279,15 +5249,15 @@ namespace POS_PC_v3
                         tempT = null;
                     }
 
-                    //ReqIDuestMsg
+                    //RequestMsg
                     if (trans.ProcessCode == "06")
                     {
                         byte[] tempM1 = null;
-                        byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgFa);
+                        byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgFa);
                         tempM1 = new byte[tempM2.Length];
                         Array.Copy(tempM2, tempM1, tempM2.Length);
                         byte[] tempM3 = null;
-                        byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgEn);
+                        byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgEn);
                         tempM3 = new byte[tempM4.Length];
                         Array.Copy(tempM4, tempM3, tempM4.Length);
                         tempT = null;
@@ -5802,8 +5772,7 @@ namespace POS_PC_v3
             string temp = "";
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
-            Result result = new Result();
-            result = CheckTransInfo(trans);
+            Result result = CheckTransInfo(trans);
 
             string DataFarsiPercha = "";
 
@@ -5996,15 +5965,15 @@ namespace POS_PC_v3
                         tempT = null;
                     }
 
-                    //ReqIDuestMsg
+                    //RequestMsg
                     if (trans.ProcessCode == "06")
                     {
                         byte[] tempM1 = null;
-                        byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgFa);
+                        byte[] tempM2 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgFa);
                         tempM1 = new byte[tempM2.Length];
                         Array.Copy(tempM2, tempM1, tempM2.Length);
                         byte[] tempM3 = null;
-                        byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.ReqIDuestMsgEn);
+                        byte[] tempM4 = System.Text.Encoding.UTF8.GetBytes(trans.RequestMsgEn);
                         tempM3 = new byte[tempM4.Length];
                         Array.Copy(tempM4, tempM3, tempM4.Length);
                         tempT = null;
@@ -6499,7 +6468,7 @@ namespace POS_PC_v3
 
 
         #region public functions
-        public Result ID_Request(string PcID, string ReqIDuestMsgFa, string ReqIDuestMsgEn)
+        public Result ID_Request(string PcID, string RequestMsgFa, string RequestMsgEn)
         {
             // An empty PcID is sent as "1".
             if (string.IsNullOrEmpty(PcID) || PcID.Length == 0) PcID = "1";
@@ -6507,8 +6476,8 @@ namespace POS_PC_v3
             Result result = new Result();
             TransInfo transInfo = new TransInfo();
             transInfo.PcID = PcID;
-            transInfo.ReqIDuestMsgFa = ReqIDuestMsgFa;
-            transInfo.ReqIDuestMsgEn = ReqIDuestMsgEn;
+            transInfo.RequestMsgFa = RequestMsgFa;
+            transInfo.RequestMsgEn = RequestMsgEn;
             transInfo.ProcessCode = "06";
             transInfo.MerchantMsg = "";
             transInfo.MerchantadditionalData = "";
@@ -7088,22 +7057,18 @@ namespace POS_PC_v3
             public string PayID;
             public string MerchantMsg;
             public string MerchantadditionalData;
-            public string ReqIDuestMsgFa;
-            public string ReqIDuestMsgEn;
+            public string RequestMsgFa;
+            public string RequestMsgEn;
             //for multi payment
-            public string TotalAmount;
             public string PcID;
             public MultiPaymentReqDataSet[] RequestList;
             public byte PrintDetail;
             //-------
             public string RequestID;
-            public string AccountSaleCreadit;
             public string ReferenceID;
             public string AutoSettle;
-            public string Cancell;
             public string BarcodeNum;
             public string BarcodeType;
-            public string EsfahanQR;
             //HashCard
             public string WaitTime;
             public string StepTrans;
