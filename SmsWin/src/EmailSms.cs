@@ -65,7 +65,7 @@ namespace SmsWin
             ServiceSoapClient service = new ServiceSoapClient();
             // In template mode SmsBody carries the code number, so a body that is not an integer
             // throws FormatException before any call is made.
-            if (service.SENDVERIFICATIONCODE("smsdomain", model.PanelUsername, model.PanelPassword, Utils.normalizeMobileNumber(model.Mobile), Convert.ToInt32(model.PanelVerifacationId.ToString()), Convert.ToInt32(model.SmsBody)).Length > 2)
+            if (service.SENDVERIFICATIONCODE("smsdomain", model.PanelUsername, model.PanelPassword, Utils.normalizeMobileNumber(model.Mobile), model.PanelVerifacationId.Value, Convert.ToInt32(model.SmsBody)).Length > 2)
                 return true;
             return false;
         }
@@ -109,7 +109,7 @@ namespace SmsWin
                     return true;
 
                 }
-                catch (Exception e) { }
+                catch (Exception) { }
             }
             catch (Exception)
             {}

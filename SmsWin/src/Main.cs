@@ -38,8 +38,6 @@ namespace SmsWin
         private readonly int TIMER_INTERVAL_ERROR = 30000;
         private int SMS_TIMER_INTERVAL_ERROR = 30000;
 
-        private int axKylixSMSGetSMSFolderCount = 1;
-        private string phone = "";
 
         private System.Timers.Timer aTimer;
 
@@ -63,7 +61,7 @@ namespace SmsWin
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Main_Load(object sender, EventArgs e)
         {
             try
             {
@@ -488,7 +486,6 @@ namespace SmsWin
             sms_timer.Stop();
             if (connectToModem())
             {
-                axKylixSMSGetSMSFolderCount = 1;
                 doneGet = false;
                 doneReceive = false;
                 getSmsTask();
@@ -520,12 +517,6 @@ namespace SmsWin
             {
                 error_panel_label.Text += text + "\n";
             }
-        }
-
-        private void myForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            e.Cancel = true;
-            this.Hide();
         }
 
         private bool connectToModem()
@@ -717,7 +708,7 @@ namespace SmsWin
             Properties.Settings.Default.Save();
             call_token_panel.Visible = false;
             errorCallLabel.Visible = false;
-            errorClassBtn.Visible = false;
+            errorCallBtn.Visible = false;
 
             startCallTimer();
         }
@@ -1366,13 +1357,11 @@ namespace SmsWin
                     ParamSTr = data.ParamSTr
                 });
 
-            var response = res;
-
-            if (response != null)
+            if (res != null)
             {
                 this.Invoke(new Action(() =>
                 {
-                    printDataDevExpress(response, data);
+                    printDataDevExpress(res, data);
                 }));
             }
         }
@@ -1457,18 +1446,10 @@ namespace SmsWin
 
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = true;
             this.Hide();
-        }
-
-        private void button1_Click_1(object sender, EventArgs e)
-        {
-        }
-
-        private void button2_Click_1(object sender, EventArgs e)
-        {
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -1482,7 +1463,7 @@ namespace SmsWin
         }
 
 
-        private void button4_Click(object sender, EventArgs e)
+        private void buttonDesigner_Click(object sender, EventArgs e)
         {
             ReportDesigner myform = new ReportDesigner();
             myform.Show();
@@ -1589,15 +1570,11 @@ namespace SmsWin
             }
 
             string amount; //مبلغ مورد نظر
-            List<string> additionalAmounts; //مبالغی که باید به گردش اضافه شود
-            PosResult posResult; //نتیجه دریافت شده از دستگاه پوز
 
             string discountAmount = null;
             string invoiceNumber = null;
 
             amount = data.Amount;
-            additionalAmounts = new List<string>();
-            posResult = new PosResult();
 
             _PcPosFactory.PcStarterPurchase(amount, string.Empty, null, null, discountAmount, invoiceNumber);
         }
@@ -1667,11 +1644,6 @@ namespace SmsWin
             }
         }
 
-        public class ChatMessage
-        {
-            public string type { get; set; }
-        }
-
         public class ParseReceiveData
         {
             public string H { get; set; }
@@ -1724,11 +1696,6 @@ namespace SmsWin
         private class Tbl_ReciveCall
         {
             public string ReciveNumber { get; set; }
-        }
-
-        public class vw_Factor
-        {
-            public string color { get; set; }
         }
 
         public class GetDataParam
@@ -1882,7 +1849,7 @@ namespace SmsWin
                     var cmbPort = "COM" + data.PosCom.ToString();
 
                     port = new SerialPort(cmbPort, 115200, Parity.None, 8, StopBits.One);
-                    port.DataReceived += new SerialDataReceivedEventHandler(port_DataReceived_1);
+                    port.DataReceived += new SerialDataReceivedEventHandler(port_DataReceived);
                     if (!port.IsOpen)
                     {
                         port.Open();
@@ -1899,7 +1866,7 @@ namespace SmsWin
         }
 
         string InputData = String.Empty;
-        private void port_DataReceived_1(object sender, SerialDataReceivedEventArgs e)
+        private void port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // A reply may come in several pieces: it is gathered until it parses as a whole.
             InputData += port.ReadExisting();
@@ -1920,7 +1887,7 @@ namespace SmsWin
         private Response Parse(string Resp)
         {
             int length;
-            int Start = 0, acsiiVal, res;
+            int Start = 0;
             Response r = new Response();
             try
             {
@@ -2013,8 +1980,7 @@ namespace SmsWin
             {
                 try
                 {
-                    Response resp = new Response();
-                    resp = Parse(Resp);
+                    Response resp = Parse(Resp);
                     posdata.Success = (resp.valid && resp.responseCode == 0);
                     await PosResult(posdata);
                 }
@@ -2037,7 +2003,7 @@ namespace SmsWin
             }
         }
 
-        private void button4_Click_1(object sender, EventArgs e)
+        private void button4_Click(object sender, EventArgs e)
         {
             var call = new Tbl_ReciveCall();
             call.ReciveNumber = "09120000002";
@@ -2116,7 +2082,7 @@ namespace SmsWin
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Button save_print;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.Button errorClassBtn;
+        private System.Windows.Forms.Button errorCallBtn;
         private System.Windows.Forms.Label errorCallLabel;
         private System.Windows.Forms.Button button6;
         private System.Windows.Forms.Button button5;
@@ -2192,7 +2158,7 @@ namespace SmsWin
             this.label8 = new System.Windows.Forms.Label();
             this.save_print = new System.Windows.Forms.Button();
             this.tabPage2 = new System.Windows.Forms.TabPage();
-            this.errorClassBtn = new System.Windows.Forms.Button();
+            this.errorCallBtn = new System.Windows.Forms.Button();
             this.errorCallLabel = new System.Windows.Forms.Label();
             this.button6 = new System.Windows.Forms.Button();
             this.button5 = new System.Windows.Forms.Button();
@@ -2476,7 +2442,7 @@ namespace SmsWin
             this.buttonDesigner.Text = "Designer";
             this.buttonDesigner.UseVisualStyleBackColor = true;
             this.buttonDesigner.Visible = false;
-            this.buttonDesigner.Click += new System.EventHandler(this.button4_Click);
+            this.buttonDesigner.Click += new System.EventHandler(this.buttonDesigner_Click);
             // 
             // button3
             // 
@@ -2550,7 +2516,7 @@ namespace SmsWin
             // 
             // tabPage2
             // 
-            this.tabPage2.Controls.Add(this.errorClassBtn);
+            this.tabPage2.Controls.Add(this.errorCallBtn);
             this.tabPage2.Controls.Add(this.errorCallLabel);
             this.tabPage2.Controls.Add(this.button6);
             this.tabPage2.Controls.Add(this.button5);
@@ -2564,18 +2530,18 @@ namespace SmsWin
             this.tabPage2.Text = "CALL";
             this.tabPage2.UseVisualStyleBackColor = true;
             // 
-            // errorClassBtn
+            // errorCallBtn
             // 
-            this.errorClassBtn.BackColor = System.Drawing.Color.LightCoral;
-            this.errorClassBtn.ForeColor = System.Drawing.Color.White;
-            this.errorClassBtn.Location = new System.Drawing.Point(166, 149);
-            this.errorClassBtn.Name = "errorClassBtn";
-            this.errorClassBtn.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.errorClassBtn.Size = new System.Drawing.Size(116, 37);
-            this.errorClassBtn.TabIndex = 12;
-            this.errorClassBtn.Text = "اجرای مجدد CALL";
-            this.errorClassBtn.UseVisualStyleBackColor = false;
-            this.errorClassBtn.Visible = false;
+            this.errorCallBtn.BackColor = System.Drawing.Color.LightCoral;
+            this.errorCallBtn.ForeColor = System.Drawing.Color.White;
+            this.errorCallBtn.Location = new System.Drawing.Point(166, 149);
+            this.errorCallBtn.Name = "errorCallBtn";
+            this.errorCallBtn.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+            this.errorCallBtn.Size = new System.Drawing.Size(116, 37);
+            this.errorCallBtn.TabIndex = 12;
+            this.errorCallBtn.Text = "اجرای مجدد CALL";
+            this.errorCallBtn.UseVisualStyleBackColor = false;
+            this.errorCallBtn.Visible = false;
             // 
             // errorCallLabel
             // 
@@ -2620,7 +2586,7 @@ namespace SmsWin
             this.button4.Text = "Test Call";
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Visible = false;
-            this.button4.Click += new System.EventHandler(this.button4_Click_1);
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // call_token_panel
             // 
@@ -2854,8 +2820,8 @@ namespace SmsWin
             this.KeyPreview = true;
             this.Name = "Main";
             this.Text = "Milavan";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Main_FormClosing);
+            this.Load += new System.EventHandler(this.Main_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Main_KeyDown);
             this.tabPage6.ResumeLayout(false);
             this.tabPage6.PerformLayout();
