@@ -627,7 +627,7 @@ namespace POS_PC_v3
 
                 if (timeoutTryCnt != rcvdData.Length)
                 {
-                    rsult.ReturnCode = 101;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_REC_SIZE;
                     return rsult;
                 }
                 //CRC
@@ -667,7 +667,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    rsult.ReturnCode = 175;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return rsult;
                 }
                 try
@@ -680,19 +680,19 @@ namespace POS_PC_v3
                                 continue;
                             else
                             {
-                                rsult.ReturnCode = 164;
+                                rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                                 return rsult;
                             }
                         }
                     }
                     else
                     {
-                        rsult.ReturnCode = 164;
+                        rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                         return rsult;
                     }
                 }catch (Exception)
                 {
-                    rsult.ReturnCode = 164;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                     return rsult;
                 }
                 /***********************/
@@ -922,7 +922,7 @@ namespace POS_PC_v3
                             // remaining tags are read.
                             if (UInt16.Parse(inTransPCode) != UInt16.Parse(buf))
                             {
-                                rsult.ReturnCode = 103;
+                                rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_REC_PROCESS_CODE;
                                 return rsult;
                             }
                             break;
@@ -1041,7 +1041,7 @@ namespace POS_PC_v3
                 // the reason code is never examined.
                 if (rsult.ReqID.ToString().Length > 0 && inTransPCode == "ff")
                 {
-                    rsult.ReturnCode = 177;
+                    rsult.ReturnCode = (int)Result.return_codes.RET_OK_RequestID;
                     return rsult;
                 }
 
@@ -1159,7 +1159,7 @@ namespace POS_PC_v3
             {
                 if (_logger != null)
                     _logger.Error(MethodBase.GetCurrentMethod().Name + " (Catch Total) : " + ex.Message + " ");
-                rsult.ReturnCode = 200;
+                rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_OTHER;
                 return rsult;
             }
         }
@@ -1251,7 +1251,7 @@ namespace POS_PC_v3
 
                 if (timeoutTryCnt != rcvdData.Length)
                 {
-                    rsult.ReturnCode = 101;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_REC_SIZE;
                     return rsult;
                 }
                 //CRC
@@ -1285,7 +1285,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    rsult.ReturnCode = 175;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return rsult;
                 }
                 try
@@ -1298,19 +1298,19 @@ namespace POS_PC_v3
                                 continue;
                             else
                             {
-                                rsult.ReturnCode = 164;
+                                rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                                 return rsult;
                             }
                         }
                     }
                     else
                     {
-                        rsult.ReturnCode = 164;
+                        rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                         return rsult;
                     }
                 }catch (Exception)
                 {
-                    rsult.ReturnCode = 164;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_CRCERROR_INVALID_DATA;
                     return rsult;
                 }
                 /***********************/
@@ -1523,7 +1523,7 @@ namespace POS_PC_v3
                             }
                             if (UInt16.Parse(inTransPCode) != UInt16.Parse(buf))
                             {
-                                rsult.ReturnCode = 103;
+                                rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_REC_PROCESS_CODE;
                                 return rsult;
                             }
                             break;
@@ -1700,7 +1700,7 @@ namespace POS_PC_v3
 
                 if (rsult.ReqID.ToString().Length > 0 && inTransPCode == "ff")
                 {
-                    rsult.ReturnCode = 177;
+                    rsult.ReturnCode = (int)Result.return_codes.RET_OK_RequestID;
                     return rsult;
                 }
 
@@ -1809,7 +1809,7 @@ namespace POS_PC_v3
             {
                 if (_logger != null)
                     _logger.Error(MethodBase.GetCurrentMethod().Name + " (Catch Total) : " + ex.Message + " ");
-                rsult.ReturnCode = 200;
+                rsult.ReturnCode = (int)Result.return_codes.ERR_POS_PC_OTHER;
                 return rsult;
             }
         }
@@ -2809,7 +2809,7 @@ namespace POS_PC_v3
             {
                 if (!AmountValidity(trans.Amount))
                 {
-                    rsult.ReturnCode = 104;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_AMOUNT;
                     return rsult;
                 }
             }
@@ -2818,7 +2818,7 @@ namespace POS_PC_v3
             {
                 if (!PayerIDValidity(trans.PayerID))
                 {
-                    rsult.ReturnCode = 105;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYERID;
                     return rsult;
                 }
             }
@@ -2827,7 +2827,7 @@ namespace POS_PC_v3
             {
                 if (!AccountIDValidity(trans.AccountID))
                 {
-                    rsult.ReturnCode = 125;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_ACCOUNTID;
                     return rsult;
                 }
             }
@@ -2836,13 +2836,13 @@ namespace POS_PC_v3
             {
                 if (!BillIdValidity(trans.BillID))
                 {
-                    rsult.ReturnCode = 115;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_BILLID;
                     return rsult;
                 }
 
                 if (!PayIdValidity(trans.PayID))
                 {
-                    rsult.ReturnCode = 116;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYID;
                     return rsult;
                 }
             }
@@ -2852,7 +2852,7 @@ namespace POS_PC_v3
             {
                 if (trans.MerchantadditionalData.Length > 100)
                 {
-                    rsult.ReturnCode = 176;
+                    rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_FIELD;
                     return rsult;
                 }
             }
@@ -2865,13 +2865,13 @@ namespace POS_PC_v3
                 {
                     if (trans.MerchantMsg.Length > 512)
                     {
-                        rsult.ReturnCode = 171;
+                        rsult.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                         return rsult;
                     }
                 }
             }
 
-            rsult.ReturnCode = 100;
+            rsult.ReturnCode = (int)Result.return_codes.RET_OK;
             return rsult;
         }
 
@@ -2896,7 +2896,7 @@ namespace POS_PC_v3
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
             Result result = CheckTransInfo(trans);
-            if (result.ReturnCode != 100)
+            if (result.ReturnCode != (int)Result.return_codes.RET_OK)
                 return result;
 
             try
@@ -3032,7 +3032,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    result.ReturnCode = 175;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return result;
                 }
                 //..
@@ -3061,7 +3061,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 172;
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_PREPARE_TLV_MSG_FAILED;
                 return result;
             }
 
@@ -3079,7 +3079,7 @@ namespace POS_PC_v3
                     {
                         string err = ex.Message.ToString();
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
@@ -3087,7 +3087,7 @@ namespace POS_PC_v3
                 {
                     string error = "";
                     error = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -3101,7 +3101,7 @@ namespace POS_PC_v3
                     if (RLen == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] ReciveData = new byte[RLen];
@@ -3114,7 +3114,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -3143,29 +3143,29 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed. For example, 
                     // the parameters passed from this SerialPort object were invalid.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -3176,31 +3176,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -3230,13 +3230,13 @@ namespace POS_PC_v3
                         catch (System.IO.IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -3244,7 +3244,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -3259,31 +3259,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
 
@@ -3295,7 +3295,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -3330,7 +3330,7 @@ namespace POS_PC_v3
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
             Result result = CheckTransInfo(trans);
-            if (result.ReturnCode != 100) return result;
+            if (result.ReturnCode != (int)Result.return_codes.RET_OK) return result;
 
             try
             {
@@ -3548,7 +3548,7 @@ namespace POS_PC_v3
                     // whose AccountID is null, so entries after it are ignored.
                     if ((trans.RequestList.Length == 0) || trans.RequestList.Length > 10)
                     {
-                        result.ReturnCode = 161;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                         return result;
                     }
 
@@ -3560,14 +3560,14 @@ namespace POS_PC_v3
                         tempAccountId = trans.RequestList[i].AccountID;
                         if (!multiPayment_AccountIDValidity(tempAccountId))
                         {
-                            result.ReturnCode = 125;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_ACCOUNTID;
                             return result;
                         }
 
                         tempAccountAmount = trans.RequestList[i].Amount;
                         if (!multiPayment_AmountValidity(tempAccountAmount))
                         {
-                            result.ReturnCode = 104;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_AMOUNT;
                             return result;
                         }
 
@@ -3578,7 +3578,7 @@ namespace POS_PC_v3
                         tempAccountPayerId = trans.RequestList[i].PayerID;
                         if (!PayerIDValidity(tempAccountPayerId))
                         {
-                            result.ReturnCode = 105;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYERID;
                             return result;
                         }
 
@@ -3590,12 +3590,12 @@ namespace POS_PC_v3
                     }
                     if (tempAmount != Convert.ToUInt64(trans.Amount))
                     {
-                        result.ReturnCode = 162;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_AMOUNT;
                         return result;
                     }
                     if (multiPaydatafields.Length <= 0 || multiPaydatafields.Length > 400)
                     {
-                        result.ReturnCode = 161;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                         return result;
                     }
 
@@ -3663,13 +3663,13 @@ namespace POS_PC_v3
                         // 160 bytes.
                         if (TempMr.Length > 160)
                         {
-                            result.ReturnCode = 171;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                             return result;
                         }
                     }
                     else
                     {
-                        result.ReturnCode = 171;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                         return result;
                     }
                     DataToSend[c] = 0xb6;
@@ -3717,7 +3717,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    result.ReturnCode = 175;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return result;
                 }
                 //..
@@ -3741,7 +3741,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 172;//خطا در ساختن درخواست
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_PREPARE_TLV_MSG_FAILED;//خطا در ساختن درخواست
                 return result;
             }
 
@@ -3758,7 +3758,7 @@ namespace POS_PC_v3
                     {
                         string err = ex.Message.ToString();
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
@@ -3766,7 +3766,7 @@ namespace POS_PC_v3
                 {
                     string error = "";
                     error = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -3778,7 +3778,7 @@ namespace POS_PC_v3
                     if (RLen == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] ReciveData = new byte[RLen];
@@ -3791,7 +3791,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -3814,29 +3814,29 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed. For example, 
                     // the parameters passed from this SerialPort object were invalid.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -3847,31 +3847,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -3897,13 +3897,13 @@ namespace POS_PC_v3
                         catch (IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -3911,7 +3911,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -3926,31 +3926,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
 
@@ -3960,7 +3960,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -4024,7 +4024,7 @@ namespace POS_PC_v3
 
             //تست اوليه اطلاعات
             Result result = CheckTransInfo(trans);
-            if (result.ReturnCode != 100) return result;
+            if (result.ReturnCode != (int)Result.return_codes.RET_OK) return result;
 
             string DataFarsiPercha = "";
 
@@ -4262,7 +4262,7 @@ namespace POS_PC_v3
                 {
                     if ((trans.RequestList.Length == 0) || trans.RequestList.Length > 10)
                     {
-                        result.ReturnCode = 161;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                         return result;
                     }
 
@@ -4274,14 +4274,14 @@ namespace POS_PC_v3
                         tempAccountId = trans.RequestList[i].AccountID;
                         if (!multiPayment_AccountIDValidity(tempAccountId))
                         {
-                            result.ReturnCode = 125;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_ACCOUNTID;
                             return result;
                         }
 
                         tempAccountAmount = trans.RequestList[i].Amount;
                         if (!multiPayment_AmountValidity(tempAccountAmount))
                         {
-                            result.ReturnCode = 104;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_AMOUNT;
                             return result;
                         }
 
@@ -4290,7 +4290,7 @@ namespace POS_PC_v3
                         tempAccountPayerId = trans.RequestList[i].PayerID;
                         if (!PayerIDValidity(tempAccountPayerId))
                         {
-                            result.ReturnCode = 105;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYERID;
                             return result;
                         }
 
@@ -4299,12 +4299,12 @@ namespace POS_PC_v3
                     }
                     if (tempAmount != Convert.ToUInt64(trans.Amount))
                     {
-                        result.ReturnCode = 162;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_AMOUNT;
                         return result;
                     }
                     if (multiPaydatafields.Length <= 0 || multiPaydatafields.Length > 400)
                     {
-                        result.ReturnCode = 161;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                         return result;
                     }
 
@@ -4383,11 +4383,11 @@ namespace POS_PC_v3
                         for (i = 0; i < l; i += 2) TempMr[i / 2] = Convert.ToByte(TempMessage6.Substring(i, 2), 16);
                         if (TempMr.Length > 512)
                         {
-                            result.ReturnCode = 171;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                             return result;
                         }
                     }
-                    else { result.ReturnCode = 171; return result; }
+                    else { result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE; return result; }
                     DataToSend[c] = 0xb6;
                     DataFarsiPercha += ", B6";
                     c++;
@@ -4494,7 +4494,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    result.ReturnCode = 175;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return result;
                 }
 
@@ -4519,7 +4519,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 172;//خطا در ساختن درخواست
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_PREPARE_TLV_MSG_FAILED;//خطا در ساختن درخواست
                 return result;
             }
 
@@ -4541,7 +4541,7 @@ namespace POS_PC_v3
                     {
                         string err = ex.Message.ToString();
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
@@ -4549,7 +4549,7 @@ namespace POS_PC_v3
                 {
                     string error = "";
                     error = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -4561,7 +4561,7 @@ namespace POS_PC_v3
                     if (RLen == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] ReciveData = new byte[RLen];
@@ -4574,7 +4574,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -4597,29 +4597,29 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed. For example, 
                     // the parameters passed from this SerialPort object were invalid.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -4630,31 +4630,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -4684,13 +4684,13 @@ namespace POS_PC_v3
                         catch (IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -4698,7 +4698,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -4713,31 +4713,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
 
@@ -4747,7 +4747,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -4779,7 +4779,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 179;
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_STR;
                 return result;
             }
 
@@ -4794,14 +4794,14 @@ namespace POS_PC_v3
                     catch (Exception)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
                 catch (Exception ex)
                 {
                     str = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -4814,7 +4814,7 @@ namespace POS_PC_v3
                     if (iRx == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] tempReceivedData = new byte[iRx];
@@ -4826,7 +4826,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -4862,29 +4862,29 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed. For example, 
                     // the parameters passed from this SerialPort object were invalid.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -4895,31 +4895,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -4947,13 +4947,13 @@ namespace POS_PC_v3
                         catch (IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -4961,7 +4961,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -4976,31 +4976,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
                     SerialPortClose(POS_Serial_Port);
@@ -5008,7 +5008,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -5050,7 +5050,7 @@ namespace POS_PC_v3
 
             // CheckTransInfo زير تابع تست اوليه اطلاعات
             Result result = CheckTransInfo(trans);
-            if (result.ReturnCode != 100) return result;
+            if (result.ReturnCode != (int)Result.return_codes.RET_OK) return result;
 
             string DataFarsiPercha = "";
 
@@ -5296,7 +5296,7 @@ namespace POS_PC_v3
                     {
                         if ((trans.RequestList.Length == 0) || trans.RequestList.Length > 10)
                         {
-                            result.ReturnCode = 161;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                             return result;
                         }
 
@@ -5308,14 +5308,14 @@ namespace POS_PC_v3
                             tempAccountId = trans.RequestList[i].AccountID;
                             if (!multiPayment_AccountIDValidity(tempAccountId))
                             {
-                                result.ReturnCode = 125;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_ACCOUNTID;
                                 return result;
                             }
 
                             tempAccountAmount = trans.RequestList[i].Amount;
                             if (!multiPayment_AmountValidity(tempAccountAmount))
                             {
-                                result.ReturnCode = 104;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_AMOUNT;
                                 return result;
                             }
 
@@ -5324,7 +5324,7 @@ namespace POS_PC_v3
                             tempAccountPayerId = trans.RequestList[i].PayerID;
                             if (!PayerIDValidity(tempAccountPayerId))
                             {
-                                result.ReturnCode = 105;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYERID;
                                 return result;
                             }
 
@@ -5333,12 +5333,12 @@ namespace POS_PC_v3
                         }
                         if (tempAmount != Convert.ToUInt64(trans.Amount))
                         {
-                            result.ReturnCode = 162;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_AMOUNT;
                             return result;
                         }
                         if (multiPaydatafields.Length <= 0 || multiPaydatafields.Length > 400)
                         {
-                            result.ReturnCode = 161;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                             return result;
                         }
 
@@ -5400,11 +5400,11 @@ namespace POS_PC_v3
                             for (i = 0; i < l; i += 2) TempMr[i / 2] = Convert.ToByte(TempMessage6.Substring(i, 2), 16);
                             if (TempMr.Length > 160)
                             {
-                                result.ReturnCode = 171;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                                 return result;
                             }
                         }
-                        else { result.ReturnCode = 171; return result; }
+                        else { result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE; return result; }
                         DataToSend[c] = 0xb6;
                         DataFarsiPercha += ", B6";
                         c++;
@@ -5494,7 +5494,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    result.ReturnCode = 175;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return result;
                 }
                 //..
@@ -5518,7 +5518,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 172;//خطا در ساختن درخواست
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_PREPARE_TLV_MSG_FAILED;//خطا در ساختن درخواست
                 return result;
             }
 
@@ -5536,7 +5536,7 @@ namespace POS_PC_v3
                     {
                         string err = ex.Message.ToString();
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
@@ -5544,7 +5544,7 @@ namespace POS_PC_v3
                 {
                     string error = "";
                     error = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -5556,7 +5556,7 @@ namespace POS_PC_v3
                     if (RLen == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] ReciveData = new byte[RLen];
@@ -5569,7 +5569,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -5592,29 +5592,29 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed. For example, 
                     // the parameters passed from this SerialPort object were invalid.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -5625,31 +5625,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -5677,13 +5677,13 @@ namespace POS_PC_v3
                         catch (IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -5691,7 +5691,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -5706,31 +5706,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
 
@@ -5740,7 +5740,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -6012,7 +6012,7 @@ namespace POS_PC_v3
                     {
                         if ((trans.RequestList.Length == 0) || trans.RequestList.Length > 10)
                         {
-                            result.ReturnCode = 161;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                             return result;
                         }
 
@@ -6024,14 +6024,14 @@ namespace POS_PC_v3
                             tempAccountId = trans.RequestList[i].AccountID;
                             if (!multiPayment_AccountIDValidity(tempAccountId))
                             {
-                                result.ReturnCode = 125;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_ACCOUNTID;
                                 return result;
                             }
 
                             tempAccountAmount = trans.RequestList[i].Amount;
                             if (!multiPayment_AmountValidity(tempAccountAmount))
                             {
-                                result.ReturnCode = 104;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_AMOUNT;
                                 return result;
                             }
 
@@ -6040,7 +6040,7 @@ namespace POS_PC_v3
                             tempAccountPayerId = trans.RequestList[i].PayerID;
                             if (!PayerIDValidity(tempAccountPayerId))
                             {
-                                result.ReturnCode = 105;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYERID;
                                 return result;
                             }
 
@@ -6049,12 +6049,12 @@ namespace POS_PC_v3
                         }
                         if (tempAmount != Convert.ToUInt64(trans.Amount))
                         {
-                            result.ReturnCode = 162;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_AMOUNT;
                             return result;
                         }
                         if (multiPaydatafields.Length <= 0 || multiPaydatafields.Length > 400)
                         {
-                            result.ReturnCode = 161;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MULTI_PAYMENT_REQUEST_LIST;
                             return result;
                         }
 
@@ -6116,11 +6116,11 @@ namespace POS_PC_v3
                             for (i = 0; i < l; i += 2) TempMr[i / 2] = Convert.ToByte(TempMessage6.Substring(i, 2), 16);
                             if (TempMr.Length > 160)
                             {
-                                result.ReturnCode = 171;
+                                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE;
                                 return result;
                             }
                         }
-                        else { result.ReturnCode = 171; return result; }
+                        else { result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_MERCHANT_MESSAGE; return result; }
                         DataToSend[c] = 0xb6;
                         DataFarsiPercha += ", B6";
                         c++;
@@ -6206,7 +6206,7 @@ namespace POS_PC_v3
                 }
                 catch (Exception)
                 {
-                    result.ReturnCode = 175;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_CALCULATE_CRC_ERROR;
                     return result;
                 }
                 //..
@@ -6230,7 +6230,7 @@ namespace POS_PC_v3
             }
             catch (Exception)
             {
-                result.ReturnCode = 172;//خطا در ساختن درخواست
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_PREPARE_TLV_MSG_FAILED;//خطا در ساختن درخواست
                 return result;
             }
 
@@ -6247,7 +6247,7 @@ namespace POS_PC_v3
                     {
                         string err = ex.Message.ToString();
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 169; // Error Send Data
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_SEND_MSG_FAILED; // Error Send Data
                         return result;
                     }
                 }
@@ -6255,7 +6255,7 @@ namespace POS_PC_v3
                 {
                     string error = "";
                     error = ex.Message.ToString();
-                    result.ReturnCode = 168;// Error Start Connect
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_FAILED;// Error Start Connect
                     return result;
                 }
 
@@ -6267,7 +6267,7 @@ namespace POS_PC_v3
                     if (RLen == 0)
                     {
                         synchronousClient.ShutDown();
-                        result.ReturnCode = 170; // TimeOut
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                         return result;
                     }
                     byte[] ReciveData = new byte[RLen];
@@ -6282,7 +6282,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     synchronousClient.ShutDown();
-                    result.ReturnCode = 170; // TimeOut
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_TCP_SOCKET_RECEIVED_MSG_FAILED; // TimeOut
                     return result;
                 }
             }//END TCPIP
@@ -6305,28 +6305,28 @@ namespace POS_PC_v3
                 }
                 catch (InvalidOperationException)
                 {
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // trying to open an already open port
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // the port name does not begin with "COM" or  the file type of the port is not supported
                 }
                 catch (ArgumentException)
                 {
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // Parameter is null or the string is empty or contains the intrinsic null character
                 }
                 catch (IOException)
                 {
                     // The port is in an invalid state or an attempt to set the state of the underlying port failed.
-                    result.ReturnCode = 119;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_STATE;
                     return result;
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    result.ReturnCode = 118;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_ACCESS_FAILED;
                     return result; // Access is denied to the port.
                 }
 
@@ -6337,31 +6337,31 @@ namespace POS_PC_v3
                 catch (ArgumentNullException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 122;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_TO_WRITE_IN_PORT;
                     return result; // buffer passed is null
                 }
                 catch (InvalidOperationException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 117;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_OPEN_FAILED;
                     return result; // The specified port is not open. 
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 120;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                     return result; // offset or count is less than 0 
                 }
                 catch (ArgumentException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 121;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                     return result; // offset plus count is greater than the length of the input.Length
                 }
                 catch (TimeoutException)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 123;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_SEND;
                     return result; // The operation did not complete before the time-out period ended. 
                 }
 
@@ -6389,13 +6389,13 @@ namespace POS_PC_v3
                         catch (IOException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                         catch (InvalidOperationException)
                         {
                             SerialPortClose(POS_Serial_Port);
-                            result.ReturnCode = 173;
+                            result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                             return result;
                         }
                     }
@@ -6403,7 +6403,7 @@ namespace POS_PC_v3
                     if (bytesRecAll == 0)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107;// Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC;// Receive Timeout
                         return result;
                     }
 
@@ -6418,31 +6418,31 @@ namespace POS_PC_v3
                     catch (ArgumentNullException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 174;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_NULL_STR_IN_READ_PORT;
                         return result; // buffer is null.
                     }
                     catch (InvalidOperationException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 173;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                         return result; //The specified port is not open.
                     }
                     catch (ArgumentOutOfRangeException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 120;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_PARAMETERS;
                         return result; // offset or count is less than 0.
                     }
                     catch (ArgumentException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 121;
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_PORT_NAME;
                         return result; // offset plus count is greater than the length of the input.Length
                     }
                     catch (TimeoutException)
                     {
                         SerialPortClose(POS_Serial_Port);
-                        result.ReturnCode = 107; // Receive Timeout
+                        result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_TIMEOUT_FOR_REC; // Receive Timeout
                         return result; // No bytes were available to read. 
                     }
 
@@ -6452,7 +6452,7 @@ namespace POS_PC_v3
                 catch (Exception)
                 {
                     SerialPortClose(POS_Serial_Port);
-                    result.ReturnCode = 173;
+                    result.ReturnCode = (int)Result.return_codes.ERR_PC_PORT_EXCEPTION_FOR_REC;
                     return result; // no information in received data
                 }
             }
@@ -6737,7 +6737,7 @@ namespace POS_PC_v3
             // one that reaches the frame. A PayID shorter than the digits removed is a bad pay id.
             if (transInfo.PayID.Length < (transInfo.BillID.Length == 18 ? 8 : 5))
             {
-                result.ReturnCode = 116;
+                result.ReturnCode = (int)Result.return_codes.ERR_PC_INVALID_INPUT_PAYID;
                 return result;
             }
             if (transInfo.BillID.Length == 18)

@@ -1747,7 +1747,7 @@ namespace SmsWin
             Transaction t = new Transaction(cnn);
             Result r = t.Debits_Goods_And_Service(Terminalid, "1", TransctionAmount, transctionId, SecurePin, password, false);
 
-            data.Success = r.ReturnCode == 100;
+            data.Success = r.ReturnCode == (int)Result.return_codes.RET_OK;
             await PosResult(data);
         }
 
