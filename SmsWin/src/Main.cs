@@ -300,9 +300,9 @@ namespace SmsWin
             var myP = new myprinterlist();
             myP.connectionid = Connection.ConnectionId;
             myP.printerlist = list;
-            receive_printerlist_Click(myP);
+            receive_printerlist(myP);
         }
-        private async void receive_printerlist_Click(myprinterlist call)
+        private async void receive_printerlist(myprinterlist call)
         {
             await printerlist(call, false);
         }
@@ -433,7 +433,7 @@ namespace SmsWin
                                 call.ReciveNumber = Number;
 
                                 log("CallTimerEventProcessor => " + call.ReciveNumber);
-                                receive_call_Click(call);
+                                receive_call(call);
                             }
                         }
 
@@ -1027,7 +1027,7 @@ namespace SmsWin
             }
         }
 
-        private void receive_sms_Click(Tbl_SendRecieveSMS call)
+        private void receive_sms(Tbl_SendRecieveSMS call)
         {
             receiveTask(call, false);
         }
@@ -1067,7 +1067,7 @@ namespace SmsWin
             }
         }
 
-        private void receive_call_Click(Tbl_ReciveCall call)
+        private void receive_call(Tbl_ReciveCall call)
         {
             receiveTask(call, false);
         }
@@ -1188,7 +1188,7 @@ namespace SmsWin
             var call = new Tbl_ReciveCall();
             call.ReciveNumber = "09120000001";
 
-            receive_call_Click(call);
+            receive_call(call);
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -1197,7 +1197,7 @@ namespace SmsWin
             sms.SMS_MobileNumber = "09120000001";
             sms.SMS_Text = "HIIIII";
 
-            receive_sms_Click(sms);
+            receive_sms(sms);
         }
 
         private void printDataDevExpress(string data, PrintModel msg)
@@ -1305,12 +1305,12 @@ namespace SmsWin
             if (data.Pos == 1)
             {
                 //Pc Stater
-                btnSendAmountPcStater_Click(data);
+                SendAmountPcStater(data);
 
             }
             else if (data.Pos == 2)
             {
-                btnSendAmountPcStaterNovin_Click(data);
+                SendAmountPcStaterNovin(data);
             }
             else if (data.Pos == 3)
             {
@@ -1318,7 +1318,7 @@ namespace SmsWin
             else if (data.Pos == 4)
             {
                 //POS_PC_v3
-                btnSendAmountPcStaterMelat_Click(data);
+                SendAmountPcStaterMelat(data);
             }
 
         }
@@ -1562,7 +1562,7 @@ namespace SmsWin
             return false;
         }
 
-        private void btnSendAmountPcStater_Click(PrintModel data)
+        private void SendAmountPcStater(PrintModel data)
         {
             if (PurchaseInitialization(data))
             {
@@ -1730,7 +1730,7 @@ namespace SmsWin
             public string Time;
         }
 
-        private async void btnSendAmountPcStaterMelat_Click(PrintModel data)
+        private async void SendAmountPcStaterMelat(PrintModel data)
         {
             string Terminalid = "";
             string TransctionAmount = data.Amount.ToString();
@@ -1751,13 +1751,13 @@ namespace SmsWin
             await PosResult(data);
         }
 
-        private void btnSendAmountPcStaterNovin_Click(PrintModel data)
+        private void SendAmountPcStaterNovin(PrintModel data)
         {
-            btn_Send_Click(data);
+            SendMessage(data);
         }
 
 
-        private string btn_Makemessage_Click(PrintModel data)
+        private string MakeMessage(PrintModel data)
         {
             string message;
             message = "@@PNA@@" + "01" +                        // version
@@ -1766,9 +1766,9 @@ namespace SmsWin
             return message;
         }
 
-        private void btn_Send_Click(PrintModel data)
+        private void SendMessage(PrintModel data)
         {
-            string message = btn_Makemessage_Click(data);
+            string message = MakeMessage(data);
 
             if (data.PosType == 2)
             {
@@ -2008,7 +2008,7 @@ namespace SmsWin
             var call = new Tbl_ReciveCall();
             call.ReciveNumber = "09120000002";
 
-            receive_call_Click(call);
+            receive_call(call);
         }
 
         private void button5_Click(object sender, EventArgs e)
@@ -2016,7 +2016,7 @@ namespace SmsWin
             var call = new Tbl_ReciveCall();
             call.ReciveNumber = "09120000001";
 
-            receive_call_Click(call);
+            receive_call(call);
         }
 
         private void button6_Click(object sender, EventArgs e)
@@ -2024,7 +2024,7 @@ namespace SmsWin
             var call = new Tbl_ReciveCall();
             call.ReciveNumber = "02100000000";
 
-            receive_call_Click(call);
+            receive_call(call);
         }
 
         private void button7_Click(object sender, EventArgs e)
