@@ -38,7 +38,6 @@ namespace SmsWin
         private readonly int TIMER_INTERVAL_ERROR = 30000;
         private int SMS_TIMER_INTERVAL_ERROR = 30000;
 
-
         private System.Timers.Timer aTimer;
 
         public IHubProxy Proxy { get; set; }
